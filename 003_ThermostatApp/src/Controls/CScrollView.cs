@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace ThermostatApp.Controls
+{
+    public class CScrollView : ScrollView
+    {
+        public CScrollView()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace ThermostatApp.Models
+{
+    public class AlertData
+    {
+        public bool IsNew { get; set; }
+        public string Message { get; set; }
+
+		public AlertData()
+		{
+		}
+    }
+}

@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ThermostatApp.Models
+{
+    public class UIRangeIntegerInfo : UIRangeInfo
+    {
+        public int MinValRange { get; set; }
+        public int MaxValRange { get; set; }
+
+        public bool HasRange { get { return MinValRange > 0 || MaxValRange > 0; } }
+
+        public override List<object> RangeList
+        {
+            get
+            {   
+                return Enumerable.Range(MinValRange, MaxValRange - MinValRange + 1).ToList().Select(s => (object)s).ToList();
+            }
+        }
+    }
+
+}

@@ -1,0 +1,22 @@
+using Xamarin.Forms;
+
+using ThermostatApp.ViewModels;
+
+namespace ThermostatApp.Pages
+{
+	public partial class SystemPage : BasePage
+	{
+		public SystemPage()
+		{
+			InitializeComponent();
+
+			BindingContext = VMLocator.DeviceListVM;
+		}
+		void lv_ItemTapped(object sender, ItemTappedEventArgs e)
+		{
+			var lv = lvSystem.SelectedItem as SettingItemModel;
+			lvSystem.SelectedItem = null;
+			VMLocator.DeviceListVM.SystemItemCommand.Execute(lv.ID);
+		}
+	}
+}
