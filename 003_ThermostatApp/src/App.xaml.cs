@@ -55,7 +55,7 @@ namespace ThermostatApp
             {
                 VMLocator.DeviceListVM.LoadDeviceList();
             }
-            else if (page.CurrentPage is HomePage)
+            else if (page.CurrentPage is HomePage || page.CurrentPage is HomePageAndroid)
             {
                 ((HomeViewModel)page.CurrentPage.BindingContext).LoadDetails();
             }

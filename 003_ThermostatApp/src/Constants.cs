@@ -79,14 +79,14 @@ namespace ThermostatApp
         /// thermostat only while the phone is joined to the network the thermostat offers during
         /// setup.
         /// </summary>
-        public const string ADD_DEVICE_CONNECT_ITEMS_RESOURCE = "http://192.168.1.1/availablenetworks.json";
-        public const string ADD_DEVICE_CONNECT_CODE_RESOURCE = "http://192.168.1.1";
+        public static string ADD_DEVICE_CONNECT_ITEMS_RESOURCE = "http://192.168.1.1/availablenetworks.json";
+        public static string ADD_DEVICE_CONNECT_CODE_RESOURCE = "http://192.168.1.1";
 
         /// <summary>
         /// This uses a different local subnet from the two setup addresses above, so it cannot
         /// share their host part.
         /// </summary>
-        public const string INVENTEK_SCAN_URL = "http://192.168.10.1/ws?SCAN";
+        public static string INVENTEK_SCAN_URL = "http://192.168.10.1/ws?SCAN";
 
         public const string ADD_DEVICE_ADD1_RESOURCE = "";
         public const string ADD_DEVICE_ADD2_RESOURCE = "";

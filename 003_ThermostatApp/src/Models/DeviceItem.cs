@@ -55,7 +55,7 @@ namespace ThermostatApp.Models
         public int Weather_Condition { get; set; }
         public WeatherData WeatherData { get; set; }
         [JsonIgnore]
-        public List<DayModel> ScheduleList { get; set; }
+        public List<DayModel> ScheduleList { get; set; } = new List<DayModel> { new Monday(), new Tuesday(), new Wednesday(), new Thursday(), new Friday(), new Saturday(), new Sunday() };
         public List<VacationSchedule> VacationScheduleList { get; set; }
         public ImageSource Icon
         {

@@ -10,7 +10,7 @@ namespace ThermostatApp.Models
 
         public bool HasRange { get { return MinValRange > 0 || MaxValRange > 0; } }
 
-        public override List<object> RangeList
+        public new List<object> RangeList
         {
             get
             {   

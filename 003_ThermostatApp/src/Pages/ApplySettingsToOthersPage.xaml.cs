@@ -1,7 +1,5 @@
 using Galberio.Forms.Controls;
-using ThermostatApp.Base;
 using ThermostatApp.ViewModels;
-using ThermostatApp.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -4,7 +4,6 @@ using ThermostatApp.ViewModels;
 using ThermostatApp.Models;
 using ThermostatApp.Controls;
 using Xamarin.Forms.Xaml;
-using Xamarin.Forms.PlatformConfiguration.WindowsSpecific;
 using Xamarin.Forms.PlatformConfiguration;
 
 namespace ThermostatApp.Pages

@@ -1,6 +1,5 @@
 using ThermostatApp.Controls;
-using ThermostatApp.Model;
-using ThermostatApp.Model.Settings;
+using ThermostatApp.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -15,8 +14,8 @@ namespace ThermostatApp.Pages
 
 		void lv_ItemTapped(object sender, ItemTappedEventArgs e)
 		{
-			var ctx = BindingContext as DeviceSettingsContext;
-			var selItem = lvSetting.SelectedItem as SettingItem;
+			var ctx = BindingContext as HomeViewModel;
+			var selItem = lvSetting.SelectedItem as SettingItemModel;
 
 			lvSetting.SelectedItem = null;
 		}

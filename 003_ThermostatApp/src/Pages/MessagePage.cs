@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using Plugin.Permissions.Abstractions;
 using Json = Newtonsoft.Json;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -37,6 +36,7 @@ namespace ThermostatApp.Pages
 
         public override void OnSecondRightTopButtonTapped()
         {
+            Navigation.PushAsync(new Step1 { BindingContext = BindingContext });
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using Xamarin.Forms;
-using ThermostatApp.Utilities;
 using System.Collections.Generic;
 using ThermostatApp.ViewModels;
 

@@ -1,7 +1,5 @@
-using Plugin.Permissions.Abstractions;
 using System;
 using ThermostatApp.Controls;
-using ThermostatApp.Managers;
 using ThermostatApp.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

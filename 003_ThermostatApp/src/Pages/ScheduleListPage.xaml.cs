@@ -1,4 +1,3 @@
-using ThermostatApp.AppHelpers;
 using ThermostatApp.ViewModels;
 using Xamarin.Forms;
 

@@ -1,7 +1,5 @@
 using System;
-using ThermostatApp.Logics;
 using Xamarin.Forms;
-using ThermostatApp.Resx;
 using ThermostatApp.ViewModels;
 
 namespace ThermostatApp.Pages

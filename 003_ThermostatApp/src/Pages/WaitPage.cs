@@ -2,11 +2,8 @@ using System;
 using Xamarin.Forms;
 using ThermostatApp.ViewModels;
 using ThermostatApp.Models;
-using ThermostatApp.Management;
 using Plugin.Connectivity;
-using ThermostatApp.Styles;
 using Plugin.Settings;
-using ThermostatApp.Pages.PopUps;
 using Xamarin.Forms.Xaml;
 
 

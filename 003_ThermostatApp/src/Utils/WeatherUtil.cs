@@ -33,6 +33,7 @@ namespace ThermostatApp.Utils
     public class WeatherUtil :BaseViewModel
     {
         public static string API_KEY = "YOUR_OPENWEATHERMAP_API_KEY";
+        public static string API_HOST = "http://api.openweathermap.org";
         static WeatherUtil instance;
         public static WeatherUtil Instance
         {
@@ -61,7 +62,7 @@ namespace ThermostatApp.Utils
             else return null;
             // OpenWeatherMap returns Celsius for metric and Fahrenheit for imperial.
             var unit = isCelsius ? "metric" : "imperial";
-            var url = $"http://api.openweathermap.org/data/2.5/weather?appid={API_KEY}&zip={zipCode}&units={unit}";
+            var url = $"{API_HOST}/data/2.5/weather?appid={API_KEY}&zip={zipCode}&units={unit}";
             var response = await GetList<WeatherResponse>(url, false, false, false, true, true, false, 5);
             if(response.Success && response.cod == 200)
             {

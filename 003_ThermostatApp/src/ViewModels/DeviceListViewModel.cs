@@ -50,6 +50,21 @@ namespace ThermostatApp.ViewModels
 		}
 		public ObservableCollection<SettingItemModel> SystemItems { get; set; }
 
+		public DeviceListViewModel()
+		{
+			SystemItems = new ObservableCollection<SettingItemModel>
+			{
+				new SettingItemModel { ID = (int)settingsId.DEVICE_CHOOSER, Name = "My Thermostats" },
+				new SettingItemModel { ID = (int)settingsId.NOTIFICATION, Name = "Alerts" },
+				new SettingItemModel { ID = (int)settingsId.ADD_DEVICE, Name = "Add thermostat to account" },
+				new SettingItemModel { ID = (int)settingsId.PROMO_CODE, Name = "Connect thermostat to router" },
+				new SettingItemModel { ID = (int)settingsId.MY_PROFILE, Name = "My Profile" },
+				new SettingItemModel { ID = (int)settingsId.ABOUT, Name = "About" },
+				new SettingItemModel { ID = (int)settingsId.TERMS, Name = "Terms of Use" },
+				new SettingItemModel { ID = (int)settingsId.LOG_OUT, Name = "Log Out" }
+			};
+		}
+
 		public async void LoadDeviceList()
 		{
 			var response = await PostData<ListDevice>("", new
@@ -118,6 +133,7 @@ namespace ThermostatApp.ViewModels
 				switch (item)
 				{
 				case (int)settingsId.NOTIFICATION:
+					Navigation.PushAsync(new MyAlertsPage());
 					break;
 				case (int)settingsId.ADD_DEVICE:
 					Navigation.PushAsync(new AddDevicePage());
@@ -159,6 +175,22 @@ namespace ThermostatApp.ViewModels
 			await Task.Delay(100);
 			ShowPullToRefresh = false;
 		}
+		public System.Collections.Generic.IEnumerable<double> FloatRange(double start, double end, double step)
+		{
+			for (int i = 0; start + i * step <= end; i++)
+				yield return start + i * step;
+		}
+	}
+	public enum settingsId
+	{
+		DEVICE_CHOOSER = 1,
+		NOTIFICATION,
+		ADD_DEVICE,
+		PROMO_CODE,
+		MY_PROFILE,
+		ABOUT,
+		TERMS,
+		LOG_OUT
 	}
 	public class SettingItemModel: ObservableObject
 	{

@@ -136,7 +136,7 @@ namespace ThermostatApp.ViewModels
 
 		public async void LoadDetails(){
 			IsBusy = true;
-			var result = await PostData<DeviceDetail> ("", new Tuple<string, string, string> ("thermostatGetDetail", VMLocator.DeviceListVM.SelectedDevice.UniqueKey, VMLocator.CurrentUser.Token), false, true, true, true, true, 10);
+			var result = await PostData<DeviceDetail> ("", new KeyValueTriplet<string, string, string> ("thermostatGetDetail", VMLocator.DeviceListVM.SelectedDevice.UniqueKey, VMLocator.CurrentUser.Token), false, true, true, true, true, 10);
 
 			var success = result.Success;
 			var deviceDetail = result; 
@@ -188,7 +188,7 @@ namespace ThermostatApp.ViewModels
 			SelectedDevice.Cool_Setpoint = DetailsData.CurrentState.CST;
 
 			SelectedDevice.Fan_Mode = DetailsData.CurrentState.FAN & 0x0f;
-			if (SelectedDevice.Fan_Mode > (int)ThermostatFanMode.ON) {
+			if (SelectedDevice.Fan_Mode > (int)FanModeType.Hourly) {
 				SelectedDevice.Fan_Mode = (int)ThermostatFanMode.AUTO;
 			}
 
@@ -485,7 +485,7 @@ namespace ThermostatApp.ViewModels
 		}
 
 		private void HideNavButtons(){
-			var CurrentPageTypeElement = (BasePage)Page;
+			var CurrentPageTypeElement = (Pages.BasePage)Page;
 			CurrentPageTypeElement.TopLeftLayout.IsVisible = !IsSetpointChanging;
 			CurrentPageTypeElement.TopRightLayout.IsVisible = !IsSetpointChanging;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using ThermostatApp.Models;
-using ThermostatApp.Views;
 using Newtonsoft.Json;
 using Plugin.Settings;
 using ThermostatApp.Pages;

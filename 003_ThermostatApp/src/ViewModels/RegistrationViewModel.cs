@@ -1,5 +1,4 @@
 using System;
-using ThermostatApp.Views;
 using ThermostatApp.Models;
 
 namespace ThermostatApp.ViewModels

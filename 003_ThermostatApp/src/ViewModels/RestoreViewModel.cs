@@ -1,6 +1,5 @@
 using System;
 using ThermostatApp.Models;
-using ThermostatApp.Views;
 using Newtonsoft.Json;
 using Plugin.Settings;
 using ThermostatApp.Pages;

@@ -10,11 +10,27 @@ using Plugin.Settings;
 using ThermostatApp.Pages;
 using Refractored.XamForms.PullToRefresh;
 using ThermostatApp.Models;
+using ThermostatApp.Utils;
 
 namespace ThermostatApp.ViewModels
 {
     public class ScheduleViewModel : BaseViewModel
     {
+        public ScheduleViewModel()
+        {
+			ScheduleList = new List<ScheduleType> {
+				new ScheduleType { ID = 1, Name = "Individual Days" },
+				new ScheduleType { ID = 2, Name = "Weekdays" },
+				new ScheduleType { ID = 3, Name = "Weekends" },
+				new ScheduleType { ID = 4, Name = "All Days" }
+			};
+			var device = VMLocator.DeviceListVM.SelectedDevice;
+			SetpointList = new List<double> (VMLocator.DeviceListVM.FloatRange (
+				ItemValueCalculation.GetSetPoint (device.Temperature_Scale, device.Minimum_Heat_Setpoint),
+				ItemValueCalculation.GetSetPoint (device.Temperature_Scale, device.Maximum_Cool_Setpoint),
+				device.IsCelsiusTemp ? 0.5 : 1));
+        }
+
         #region Properties
 
 		public ScheduleType SelectedSchedule { get; set; }

@@ -128,6 +128,8 @@ namespace ThermostatApp.ViewModels
                     {
                         type = "thermostatSetProfile",
                         uniqueKey = NewDevice.UniqueKey,
+                        name = NewDevice.Name,
+                        description = NewDevice.Description,
                         zipCode = NewDevice.ZipCode,
                         ssid = SelectedConnect.SSID,
                         authType = SelectedConnect.Security,
