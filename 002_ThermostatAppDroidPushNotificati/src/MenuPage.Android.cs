@@ -77,6 +77,9 @@ namespace ThermostatApp.Droid.PushNotification
                             string appName = GetAppLable(context);
                             int indexOfDot = okmsg.IndexOf('.');
                             CreateNotification((appName), indexOfDot >= 0 ? okmsg.Substring(0, indexOfDot) : okmsg, okmsg);
+                            Utils.AlertUtil.SaveAlertMessage(okmsg);
+                            Xamarin.Forms.Device.BeginInvokeOnMainThread(() => System.Linq.Enumerable.First(VMLocator.DeviceListVM.SystemItems,
+                                s => s.ID == (int)settingsId.NOTIFICATION).ShouldUseOtherColor = true);
                         }
                     }
                 }

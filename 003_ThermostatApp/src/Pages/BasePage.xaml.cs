@@ -248,7 +248,7 @@ namespace ThermostatApp.Pages
 
 
 
-		private void btnNextButton_Clicked(object sender, EventArgs e)
+		public void btnNextButton_Clicked(object sender, EventArgs e)
 		{
 			OnNextButtonTapped();
 		}

@@ -199,7 +199,7 @@ namespace ThermostatApp.Pages
             }
         }
 
-        private void btnCancel_Clicked(object sender, System.EventArgs e)
+        protected void btnCancel_Clicked(object sender, System.EventArgs e)
         {
             Navigation.PopAsync();
         }
