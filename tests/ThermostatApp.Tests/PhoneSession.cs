@@ -48,6 +48,7 @@ namespace ThermostatApp.Tests
         {
             typeof(VMLocator).GetField("deviceList", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             VMLocator.CurrentUser = null;
+            typeof(Pages.DeviceListPage).GetProperty("IsFirstTimeLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
             Phone = Device.Launch(Server.Url);
             return Screen;
         }
