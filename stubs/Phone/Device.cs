@@ -22,7 +22,7 @@ namespace ThermostatApp.Phone
 	{
 		public const string DefaultServer = "http://127.0.0.1:5080";
 
-		static readonly TimeSpan Quiet = TimeSpan.FromMilliseconds(400);
+		static readonly TimeSpan Quiet = TimeSpan.FromMilliseconds(700);
 		static readonly TimeSpan Cap = TimeSpan.FromSeconds(15);
 
 		readonly List<string> output = new List<string>();
