@@ -48,6 +48,7 @@ namespace ThermostatApp.Tests
         {
             typeof(VMLocator).GetField("deviceList", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             VMLocator.CurrentUser = null;
+            typeof(Pages.DeviceListPage).GetProperty("IsFirstTimeLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
             Phone = Device.Launch(Server.Url);
             return Screen;
         }
@@ -103,6 +104,17 @@ namespace ThermostatApp.Tests
             Type("\"Username\"", name);
             Type("\"Password\"", password);
             return Tap("LOGIN");
+        }
+
+        /// <summary>Shows the screen again until the condition holds, for what the app does after a wait of its own
+        /// (the side menu acts 300 ms after it closes).</summary>
+        public string Until(Func<bool> condition)
+        {
+            for (var i = 0; i < 20 && !condition(); i++)
+            {
+                Do("show");
+            }
+            return Screen;
         }
     }
 }
