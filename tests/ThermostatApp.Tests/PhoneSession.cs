@@ -105,5 +105,16 @@ namespace ThermostatApp.Tests
             Type("\"Password\"", password);
             return Tap("LOGIN");
         }
+
+        /// <summary>Shows the screen again until the condition holds, for what the app does after a wait of its own
+        /// (the side menu acts 300 ms after it closes).</summary>
+        public string Until(Func<bool> condition)
+        {
+            for (var i = 0; i < 20 && !condition(); i++)
+            {
+                Do("show");
+            }
+            return Screen;
+        }
     }
 }
