@@ -13,7 +13,7 @@ namespace ThermostatApp.ViewModels
         {
             AlertList = AlertUtil.GetAlertMessages();
             //Device list "Alarms" button is highlighted: if there is alarms, when users get in "Alarms" page, need to unhighlight "Alarms" button
-            VMLocator.DeviceListVM.SystemItems.ElementAt(1).ShouldUseOtherColor = false;
+            VMLocator.DeviceListVM.SystemItems.First(s => s.ID == (int)settingsId.NOTIFICATION).ShouldUseOtherColor = false;
         }
 
         public List<AlertData> AlertList { get; set; }
