@@ -58,6 +58,8 @@ namespace ThermostatApp.Tests
 
         public void Dispose()
         {
+            // The app goes to the background, which stops its refresh timer: no later session sees its ticks.
+            Phone.Run("sleep");
             Server.Dispose();
         }
 
