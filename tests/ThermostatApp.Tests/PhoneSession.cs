@@ -5,6 +5,7 @@ using System.Net.Http;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using ThermostatApp.Phone;
@@ -28,6 +29,8 @@ namespace ThermostatApp.Tests
         static PhoneSession()
         {
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+            // The test's thread waits on the phone; spare pool threads keep the app's short delays on time.
+            ThreadPool.SetMinThreads(16, 16);
         }
 
         public CloudServer Server { get; } = new CloudServer();
@@ -48,6 +51,7 @@ namespace ThermostatApp.Tests
         {
             typeof(VMLocator).GetField("deviceList", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             VMLocator.CurrentUser = null;
+            typeof(Pages.DeviceListPage).GetProperty("IsFirstTimeLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
             Phone = Device.Launch(Server.Url);
             return Screen;
         }
