@@ -89,6 +89,7 @@ namespace Android.App
 			Package = package;
 			PackageName = type.Namespace.ToLowerInvariant();
 			Label = type.GetCustomAttribute<ActivityAttribute>().Label;
+			Looper.MainLooper.NewProcess();
 			Looper.MainLooper.Invoke(() =>
 			{
 				Activity = (Activity)Activator.CreateInstance(type);

@@ -26,7 +26,7 @@ namespace Android.OS
 	{
 		readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
 		readonly Thread thread;
-		int pending;
+		int pending, process;
 
 		public static Looper MainLooper { get; } = new Looper();
 
@@ -43,13 +43,27 @@ namespace Android.OS
 
 		public bool IsIdle => Volatile.Read(ref pending) == 0;
 
-		public void Post(Action action)
+		public void Post(Action action) => Post(action, Volatile.Read(ref process));
+
+		/// <summary>Work of an ended process (a timer, an await, a post) is dropped when its turn comes.</summary>
+		void Post(Action action, int from)
 		{
 			Interlocked.Increment(ref pending);
-			queue.Add(action);
+			queue.Add(() => { if (from == Volatile.Read(ref process)) action(); });
 		}
 
-		public void PostDelayed(Action action, TimeSpan delay) => Task.Delay(delay).ContinueWith(t => Post(action));
+		public void PostDelayed(Action action, TimeSpan delay)
+		{
+			var from = Volatile.Read(ref process);
+			Task.Delay(delay).ContinueWith(t => Post(action, from));
+		}
+
+		/// <summary>The app's process ends and a new one starts on this thread.</summary>
+		public void NewProcess()
+		{
+			var from = Interlocked.Increment(ref process);
+			Invoke(() => SynchronizationContext.SetSynchronizationContext(new LooperContext(this, from)));
+		}
 
 		/// <summary>Runs the function on the UI thread and waits for its result.</summary>
 		public T Invoke<T>(Func<T> function)
@@ -69,7 +83,7 @@ namespace Android.OS
 
 		void Loop()
 		{
-			SynchronizationContext.SetSynchronizationContext(new LooperContext(this));
+			SynchronizationContext.SetSynchronizationContext(new LooperContext(this, process));
 			foreach (var action in queue.GetConsumingEnumerable())
 			{
 				try
@@ -88,10 +102,11 @@ namespace Android.OS
 		sealed class LooperContext : SynchronizationContext
 		{
 			readonly Looper looper;
+			readonly int process;
 
-			public LooperContext(Looper looper) { this.looper = looper; }
+			public LooperContext(Looper looper, int process) { this.looper = looper; this.process = process; }
 
-			public override void Post(SendOrPostCallback d, object state) => looper.Post(() => d(state));
+			public override void Post(SendOrPostCallback d, object state) => looper.Post(() => d(state), process);
 
 			public override void Send(SendOrPostCallback d, object state) => looper.Invoke(() => d(state));
 
