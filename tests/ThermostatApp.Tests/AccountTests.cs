@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -43,6 +44,8 @@ namespace ThermostatApp.Tests
                 Assert.Contains("row K1", list);
                 Assert.Contains("row K2", list);
                 Assert.False(string.IsNullOrEmpty(s.Server.Users["alice"].DeviceToken));
+                var settings = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ThermostatApp", "settings.json");
+                Assert.DoesNotContain("secret1", File.ReadAllText(settings));
 
                 var login = s.Launch();
                 Assert.Contains("entry \"Username\" = alice", login);

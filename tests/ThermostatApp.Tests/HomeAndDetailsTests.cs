@@ -129,6 +129,13 @@ namespace ThermostatApp.Tests
                 s.Set("switch Run at Low Speed", "off");
                 Assert.Contains("row Fan Mode | On", s.Tap("button DONE"));
                 Assert.Equal(1, s.Server.Thermostats["KEY1"].State["FAN"]);
+
+                // A refresh that fails keeps the thermostat: its fan link still opens the fan modes.
+                s.Do("back");
+                s.Server.Thermostats.Remove("KEY1");
+                Assert.Contains("The thermostat KEY1 is not on this account", s.Tap("pull to refresh"));
+                s.Tap("button OK");
+                Assert.Contains("row Hourly", s.Tap("button Fan: On"));
             }
         }
 

@@ -13,6 +13,8 @@ namespace ThermostatApp.Models
     {
         public string Token { get; set; }
         public string UserName { get; set; }
+        /// <summary>Kept in the secure storage when remembered, never with the rest in the settings.</summary>
+        [Newtonsoft.Json.JsonIgnore]
         public string Password { get; set; }
     }
 

@@ -71,6 +71,10 @@ namespace ThermostatApp.Pages
 					temperaturePicker.SelectedIndex = -1;
 				if (selectedItem.ValueType == AlertValueType.Time)
 					timePicker.SelectedIndex = -1;
+				if (selectedItem.ValueType == AlertValueType.YesNo)
+					yesNoPicker.SelectedIndex = -1;
+				if (selectedItem.ValueType == AlertValueType.EnabledDisabled)
+					enabledDisabledPicker.SelectedIndex = -1;
 			}
 
 			if (selectedItem.ValueType == AlertValueType.Temperature)

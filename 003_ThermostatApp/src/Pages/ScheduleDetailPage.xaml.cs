@@ -84,8 +84,8 @@ namespace ThermostatApp.Pages
 			contentStack.Children.Add (MakeSeparator ());
 
 			// leave
-			pickerLeaveHeat = MakeSetpointPicker ("LeaveHeatIndex", Color.Red, false, false);
-			pickerLeaveCool = MakeSetpointPicker ("LeaveCoolIndex", Color.Blue, true, true);
+			pickerLeaveHeat = MakeSetpointPicker ("LeaveHeatIndex", Color.Red, true, false);
+			pickerLeaveCool = MakeSetpointPicker ("LeaveCoolIndex", Color.Blue, false, true);
 			contentStack.Children.Add (MakePeriodLayout ("leave.png", MakeTimePicker ("LeaveTime"), MakeSetpointLayout (pickerLeaveHeat, pickerLeaveCool)));
 			contentStack.Children.Add (MakeSeparator ());
 

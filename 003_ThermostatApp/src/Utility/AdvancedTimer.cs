@@ -12,21 +12,25 @@ namespace ThermostatApp.Utility
         public event EventHandler Tick;
 
         /// <summary>
-        /// The method calls itself after each Tick, repeating every IntervalMilSecond until Stop
-        /// cancels the delay. That cancellation, or any exception from a Tick handler, is swallowed
-        /// and ends the loop.
+        /// The method calls itself after each Tick, repeating every IntervalMilSecond until Stop,
+        /// called from outside or from a Tick handler, cancels it. That cancellation, or any
+        /// exception from a Tick handler, is swallowed and ends the loop.
         /// </summary>
         public async void Start()
         {
             try{
                 IsStarted = true;
                 cancelToken = new CancellationTokenSource();
-                await System.Threading.Tasks.Task.Delay(IntervalMilSecond, cancelToken.Token);
+                var token = cancelToken.Token;
+                await System.Threading.Tasks.Task.Delay(IntervalMilSecond, token);
                 if (Tick != null)
                 {
                     Tick(this, EventArgs.Empty);
                 }
-                this.Start();
+                if (!token.IsCancellationRequested)
+                {
+                    this.Start();
+                }
             }
             catch(Exception){}
 

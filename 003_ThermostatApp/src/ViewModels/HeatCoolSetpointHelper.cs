@@ -137,7 +137,7 @@ namespace ThermostatApp.ViewModels
 
         public async Task<bool> UpdateSetpoints(bool alertOldData = true)
         {
-            if (DeviceDetailsViewModel.GetIsDetailsUpToDate(DetailsData.LastOnlineFormatted, DetailsData.ServerTime) >= 2 && alertOldData)
+            if (alertOldData && DeviceDetailsViewModel.GetIsDetailsUpToDate(DetailsData.LastOnlineFormatted, DetailsData.ServerTime) >= 2)
             {
                 var asnwer = await Page.DisplayAlert("Confirm Action", "Cannot apply your change. Device has been offline.", "Yes", "No");
                 if (!asnwer)

@@ -171,6 +171,9 @@ namespace ThermostatApp.ViewModels
 					}
 					await Page.DisplayAlert ("Note", "Information is not current. Device has been offline.", "Close");
 				}
+			} else {
+				//a failed refresh keeps the thermostat shown
+				SelectedDevice = VMLocator.DeviceListVM.SelectedDevice;
 			}
 			IsBusy = false;
 		}

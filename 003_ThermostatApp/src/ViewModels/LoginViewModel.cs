@@ -6,6 +6,7 @@ using Newtonsoft.Json;
 using Plugin.Settings;
 using ThermostatApp.Pages;
 using ThermostatApp.Utils;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 
 namespace ThermostatApp.ViewModels
@@ -19,7 +20,7 @@ namespace ThermostatApp.ViewModels
             {
                 var userData = JsonConvert.DeserializeObject<UserData>(listJson);
                 UserName = userData.UserName;
-                Password = userData.Password;
+                Password = SecureStorage.GetAsync("USER_PASSWORD").Result;
                 IsRemember = true;
             }
             AppName = "I3 Wi-Fi Thermostat";
@@ -86,6 +87,7 @@ namespace ThermostatApp.ViewModels
                 else
                 {
                     CrossSettings.Current.AddOrUpdateValue("USER_KEY", string.Empty);
+                    SecureStorage.Remove("USER_PASSWORD");
                 }
                 var resetDevicetokenResponse = await PostData<UserData>("", new
                 {

@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using Plugin.Settings;
 using ThermostatApp.Models;
+using Xamarin.Essentials;
 
 namespace ThermostatApp.ViewModels
 {
@@ -26,12 +27,13 @@ namespace ThermostatApp.ViewModels
 
         /// <summary>
         /// AlertUtil reads this "USER_KEY" entry back to get the user name that prefixes alert
-        /// storage keys.
+        /// storage keys. The password goes to the secure storage.
         /// </summary>
         public static void SaveUserData(Models.UserData data)
         {
             var userData = JsonConvert.SerializeObject(data);
             CrossSettings.Current.AddOrUpdateValue("USER_KEY", userData);
+            SecureStorage.SetAsync("USER_PASSWORD", data.Password);
         }
     }
 }

@@ -10,15 +10,10 @@ namespace Galberio.Forms.Controls
             get { return (bool)GetValue(CheckedProperty); }
             set
             {
-                // Comparing first keeps the property-changed callback, which assigns the same
-                // value back, from recursing and from raising the event twice.
+                // The property-changed callback raises CheckedChanged, so a binding's change is seen too.
                 if (Checked != value)
                 {
                     SetValue(CheckedProperty, value);
-                    if (CheckedChanged != null)
-                    {
-                        CheckedChanged(this, new CheckedChangedEventArgs(value));
-                    }
                 }
             }
         }
@@ -29,12 +24,15 @@ namespace Galberio.Forms.Controls
             typeof(Checkbox), default(bool), BindingMode.TwoWay, null, OnCheckedPropertyChanged);
 
         /// <summary>
-        /// Runs after the stored value has changed, so the assignment below finds it equal and
-        /// stops.
+        /// Runs after the stored value has changed, whether the setter or a binding changed it.
         /// </summary>
         private static void OnCheckedPropertyChanged(BindableObject bindable, object oldvalue, object newvalue)
         {
-            ((Checkbox)bindable).Checked = (bool)newvalue;
+            var checkbox = (Checkbox)bindable;
+            if (checkbox.CheckedChanged != null)
+            {
+                checkbox.CheckedChanged(checkbox, new CheckedChangedEventArgs((bool)newvalue));
+            }
         }
     }
 
