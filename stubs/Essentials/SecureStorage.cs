@@ -24,10 +24,8 @@ namespace Xamarin.Essentials
 		static void Save(Dictionary<string, string> values)
 		{
 			Directory.CreateDirectory(Path.GetDirectoryName(path));
-			File.Delete(path);
-			var options = new FileStreamOptions { Mode = FileMode.CreateNew, Access = FileAccess.Write, UnixCreateMode = UnixFileMode.UserRead | UnixFileMode.UserWrite };
-			using (var writer = new StreamWriter(path, options))
-				writer.Write(JsonConvert.SerializeObject(values));
+			File.WriteAllText(path, JsonConvert.SerializeObject(values));
+			File.SetUnixFileMode(path, UnixFileMode.UserRead | UnixFileMode.UserWrite);
 		}
 
 		public static Task<string> GetAsync(string key)
