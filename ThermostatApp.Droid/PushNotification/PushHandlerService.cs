@@ -49,7 +49,7 @@ namespace ThermostatApp.Droid.PushNotification
                 token = VMLocator.CurrentUser.Token,
                 newdevicetoken = newDeviceToken,
                 OSType = (Xamarin.Forms.Device.OS == Xamarin.Forms.TargetPlatform.Android) ? "Android" : "iOS"
-            }), false, false, true, true, true, 10);
+            }), false, false, true, true, true, Constants.REQUEST_TIMEOUT);
             IsDeviceTokenUpdated = true;
         }
 

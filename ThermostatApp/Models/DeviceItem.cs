@@ -364,13 +364,13 @@ namespace ThermostatApp.Models
             get {
                 switch (System_Mode)
                 {
-                    case 0:
+                    case (int)ModeType.Off:
                         return Color.Black;
-                    case 2:
+                    case (int)ModeType.Heat:
                         return Color.Red;
-                    case 1:
+                    case (int)ModeType.Cool:
                         return Color.Aqua;
-                    case 3:
+                    case (int)ModeType.Auto:
                         return Color.Green;
                     default:
                         return Color.Black;

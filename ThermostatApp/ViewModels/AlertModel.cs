@@ -20,7 +20,7 @@ namespace ThermostatApp.ViewModels
                 {
                     return string.Empty;
                 }
-                if(AlertItemType == 0)
+                if(AlertItemType == (int)ViewModels.AlertItemType.Group)
                 {
                     return "";
                 }

@@ -200,7 +200,7 @@ namespace ThermostatApp.ViewModels
             tempList.AddRange(new DetailFormatted[] {new DetailFormatted(){ID = "Weekly Schedule", GroupName = "Schedule", Name = "Weekly Schedule",DisplayValueStr = (()=>""), IsEditable = true, ItemValueType = ValueType.String},
                             new DetailFormatted(){ID = "Vacation Dates",GroupName = "Schedule",Name = "Vacation Dates", DisplayValueStr = (()=>""), ItemValueType = ValueType.String, IsEditable = true},
                             new DetailFormatted(){ID = "Run on Schedule",GroupName = "System Settings",Name = "Run on Schedule", DisplayValueStr = (()=>VMLocator.DeviceListVM.SelectedDevice.Schedule_ModeFormatted.ToString()), ItemValueType = ValueType.String, IsEditable = Device.Away_Mode == 0, EditUiInfo = new UISwitchInfo()
-                            { DefaultNewValue = VMLocator.DeviceListVM.SelectedDevice.Schedule_Mode == 1 ? false : true}, FormattedUpdateValue = (newValue)=>
+                            { DefaultNewValue = VMLocator.DeviceListVM.SelectedDevice.Schedule_Mode == (int)ScheduleModeType.AlwaysHold ? false : true}, FormattedUpdateValue = (newValue)=>
                             {
                                 if (newValue > 0)
                                 {

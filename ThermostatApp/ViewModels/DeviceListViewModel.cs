@@ -72,7 +72,7 @@ namespace ThermostatApp.ViewModels
 					action = "getThermostats",
 					parameter = "special parameter holder",
 					token = VMLocator.CurrentUser.Token
-				}, true, true, true, true, true, 10);
+				}, true, true, true, true, true, Constants.REQUEST_TIMEOUT);
 			if (response.Success)
 			{
 				DeviceList = new ObservableCollection<DeviceItem>(response.thermostats.OrderBy(s => s.Name));

@@ -28,7 +28,7 @@ namespace ThermostatApp.ViewModels
             int heatSetpoint = SelectedDevice.Heat_Setpoint;
             int coolSetpoint = SelectedDevice.Cool_Setpoint;
             int deadBand = SelectedDevice.Deadband;
-            bool SchedOffAndDeadband = SelectedDevice.System_Mode == 3; //Schedule Off and Deadband
+            bool SchedOffAndDeadband = SelectedDevice.System_Mode == (int)ThermostatMode.AUTO; //Schedule Off and Deadband
             if (increase)
             {
                 int maxHeatSetpoint = SelectedDevice.Maximum_Heat_Setpoint;
@@ -143,7 +143,7 @@ namespace ThermostatApp.ViewModels
                 if (!asnwer)
                     return false;
             }
-            if (SelectedDevice.System_Mode == 1 || SelectedDevice.System_Mode == 2 || SelectedDevice.System_Mode == 3)
+            if (SelectedDevice.System_Mode == (int)ThermostatMode.COOL || SelectedDevice.System_Mode == (int)ThermostatMode.HEAT || SelectedDevice.System_Mode == (int)ThermostatMode.AUTO)
             {
                 return await UpdateModeAndSetpoints();
             }
@@ -174,7 +174,7 @@ namespace ThermostatApp.ViewModels
                 uniqueKey = SelectedDevice.UniqueKey,
                 token = VMLocator.CurrentUser.Token,
                 value,
-            }, false, true, true, true, true, 10);
+            }, false, true, true, true, true, Constants.REQUEST_TIMEOUT);
             return response.Success;
         }
     }

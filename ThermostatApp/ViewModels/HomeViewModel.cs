@@ -136,7 +136,7 @@ namespace ThermostatApp.ViewModels
 
 		public async void LoadDetails(){
 			IsBusy = true;
-			var result = await PostData<DeviceDetail> ("", new KeyValueTriplet<string, string, string> ("thermostatGetDetail", VMLocator.DeviceListVM.SelectedDevice.UniqueKey, VMLocator.CurrentUser.Token), false, true, true, true, true, 10);
+			var result = await PostData<DeviceDetail> ("", new KeyValueTriplet<string, string, string> ("thermostatGetDetail", VMLocator.DeviceListVM.SelectedDevice.UniqueKey, VMLocator.CurrentUser.Token), false, true, true, true, true, Constants.REQUEST_TIMEOUT);
 
 			var success = result.Success;
 			var deviceDetail = result; 
@@ -181,7 +181,7 @@ namespace ThermostatApp.ViewModels
 		public static void RefreshInternalVarriables(DeviceItem SelectedDevice, DetailItem DetailsData) {
 			SelectedDevice.System_Mode = DetailsData.CurrentState.MD;
 			if (SelectedDevice.System_Mode > (int)ThermostatMode.AUTO) {
-				SelectedDevice.System_Mode = 0;
+				SelectedDevice.System_Mode = (int)ThermostatMode.OFF;
 			}
 
 			SelectedDevice.Temperature_Scale = DetailsData.CurrentState.CF;
@@ -195,7 +195,7 @@ namespace ThermostatApp.ViewModels
 				SelectedDevice.Fan_Mode = (int)ThermostatFanMode.AUTO;
 			}
 
-			SelectedDevice.Fan_Speed_Mode = ((DetailsData.CurrentState.FAN & 0x10) == 0x10) ? 1 : 0;
+			SelectedDevice.Fan_Speed_Mode = ((DetailsData.CurrentState.FAN & 0x10) == 0x10) ? (int)FanSpeedModeType.Low : (int)FanSpeedModeType.High;
 
 			SelectedDevice.Humidity_Setpoint = DetailsData.CurrentState.HUST;
 			SelectedDevice.Schedule_Mode = DetailsData.CurrentState.SCH;
@@ -388,7 +388,7 @@ namespace ThermostatApp.ViewModels
 					return "Set to Away";
 
 				bool running_schedule = false;
-				if (SelectedDevice.Schedule_Mode == 0) {
+				if (SelectedDevice.Schedule_Mode == (int)ScheduleModeType.FollowSchedule) {
 
 					int day = SelectedDevice.Schedule_Period / 4;
 					int period = SelectedDevice.Schedule_Period % 4;

@@ -95,7 +95,7 @@ namespace ThermostatApp.ViewModels
                     token = VMLocator.CurrentUser.Token,
                     device_token = CrossSettings.Current.GetValueOrDefault(Constants.PUSH_DEVICE_TOKEN_KEY, string.Empty),
                     device_type = Device.OS == TargetPlatform.Android ? "Android" : "iOS",
-                }, false, false, true, true, true, 10);
+                }, false, false, true, true, true, Constants.REQUEST_TIMEOUT);
                 await Navigation.PushAsync(new DeviceListPage());
                 RemoveAllPrevs();
                     
