@@ -42,14 +42,13 @@ namespace ThermostatApp.Droid.PushNotification
          
         async void PostUpdatedToken(string newDeviceToken)
         {
-            BaseViewModel _model = new BaseViewModel();
-            await _model.PostData<ResponseBase>("", (new
+            await new BaseViewModel().PostData<ResponseBase>("", new
             {
                 action = "setDeviceToken",
                 token = VMLocator.CurrentUser.Token,
                 newdevicetoken = newDeviceToken,
                 OSType = (Xamarin.Forms.Device.OS == Xamarin.Forms.TargetPlatform.Android) ? "Android" : "iOS"
-            }), false, false, true, true, true, Constants.REQUEST_TIMEOUT);
+            }, false, false, true, true, true, Constants.REQUEST_TIMEOUT);
             IsDeviceTokenUpdated = true;
         }
 
@@ -76,7 +75,7 @@ namespace ThermostatApp.Droid.PushNotification
                         {
                             string appName = GetAppLable(context);
                             int indexOfDot = okmsg.IndexOf('.');
-                            CreateNotification((appName), indexOfDot >= 0 ? okmsg.Substring(0, indexOfDot) : okmsg, okmsg);
+                            CreateNotification(appName, indexOfDot >= 0 ? okmsg.Substring(0, indexOfDot) : okmsg, okmsg);
                             Utils.AlertUtil.SaveAlertMessage(okmsg);
                             Xamarin.Forms.Device.BeginInvokeOnMainThread(() => System.Linq.Enumerable.First(VMLocator.DeviceListVM.SystemItems,
                                 s => s.ID == (int)settingsId.NOTIFICATION).ShouldUseOtherColor = true);
@@ -119,7 +118,7 @@ namespace ThermostatApp.Droid.PushNotification
         {
             //Create notification
 
-            var intent = new Intent((Context)this, typeof(MainActivity));
+            var intent = new Intent(this, typeof(MainActivity));
             const int pendingIntentId = 0;
 
             var pendingIntent =

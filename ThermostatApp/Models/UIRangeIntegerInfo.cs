@@ -14,7 +14,7 @@ namespace ThermostatApp.Models
         {
             get
             {   
-                return Enumerable.Range(MinValRange, MaxValRange - MinValRange + 1).ToList().Select(s => (object)s).ToList();
+                return Enumerable.Range(MinValRange, MaxValRange - MinValRange + 1).Select(s => (object)s).ToList();
             }
         }
     }

@@ -19,7 +19,7 @@ namespace ThermostatApp.Pages
                     var loading = new LoadingControl();
                     if (viewModel != null){loading.BindingContext = viewModel;}
                     if (page is BasePage){ 
-                        absLayout = (page as BasePage).Content as AbsoluteLayout;
+                        absLayout = page.Content as AbsoluteLayout;
                         if(!absLayout.Children.Any(s => s is LoadingControl)) 
                         {
                             absLayout.Children.Add(

@@ -10,12 +10,11 @@ namespace ThermostatApp.Pages
 		public DateListPage()
 		{
 			InitializeComponent();
-			var loadingView = ContentPageEx.InitLoadingControl(this, null);
+			ContentPageEx.InitLoadingControl(this, null);
 			VM = new VacationScheduleViewModel();
 			BindingContext = VM;
 			lv.ItemTapped += (s, e) => {
-				VacationSchedule si = e.Item as VacationSchedule;
-				VM.GoToEditScheduleItem(si);
+				VM.GoToEditScheduleItem(e.Item as VacationSchedule);
 				lv.SelectedItem = null;
 			};
 		}

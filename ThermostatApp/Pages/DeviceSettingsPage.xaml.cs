@@ -14,9 +14,6 @@ namespace ThermostatApp.Pages
 
 		void lv_ItemTapped(object sender, ItemTappedEventArgs e)
 		{
-			var ctx = BindingContext as HomeViewModel;
-			var selItem = lvSetting.SelectedItem as SettingItemModel;
-
 			lvSetting.SelectedItem = null;
 		}
 	}

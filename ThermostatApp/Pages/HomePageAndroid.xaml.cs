@@ -20,8 +20,7 @@ namespace ThermostatApp.Pages
 			TitleLayout.HeightRequest = 48;
 
 			// Init refresh timer
-			App app = (App)Application.Current;
-			app.InitRefreshTimer();
+			((App)Application.Current).InitRefreshTimer();
 		}
 
 		void FixPullToRefreshForiOSPlatform()

@@ -18,8 +18,7 @@ namespace ThermostatApp.Pages
 		void btnShare_Clicked(object sender, EventArgs e)
 		{
 			// Requires BindingContext to be a ShareControlViewModel before Add is tapped.
-			var v =  BindingContext as ShareControlViewModel;
-			v.AddUser();
+			(BindingContext as ShareControlViewModel).AddUser();
 		}
 	}
 }

@@ -45,8 +45,7 @@ namespace ThermostatApp.Pages
         private void lv_ItemTapped(object sender, ItemTappedEventArgs e)
         {
             
-            ThermostatApp.ViewModels.AuthUser obj = lvDevices.SelectedItem as ThermostatApp.ViewModels.AuthUser;
-            VM.SelectedUser = obj;
+            VM.SelectedUser = lvDevices.SelectedItem as AuthUser;
             lvDevices.SelectedItem = null;
             Navigation.PushAsync(new StopSharePage() { BindingContext = VM });
         }

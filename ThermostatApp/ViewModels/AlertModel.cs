@@ -42,8 +42,7 @@ namespace ThermostatApp.ViewModels
                         } 
                         if (ValueType == AlertValueType.Time)
                         {
-                            var hrt = int.Parse(Setting.Value) > 1 ? " Hours" : " Hour";
-                            return Setting.Value + hrt;
+                            return Setting.Value + (int.Parse(Setting.Value) > 1 ? " Hours" : " Hour");
                         }
                         if(TypeName != AlertSetting.CHANGE_FILTER)
                         {

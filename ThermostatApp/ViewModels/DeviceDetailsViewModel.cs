@@ -161,9 +161,9 @@ namespace ThermostatApp.ViewModels
             ItemValueCalculation valueCalc = new ItemValueCalculation(deviceState);
 
             tempList.AddRange(new DetailFormatted[] {
-                            new DetailFormatted(){ID = "System Mode", GroupName = "System Settings",Name = "System Mode",  DisplayValueStr = (()=>VMLocator.DeviceListVM.SelectedDevice.System_ModeFormatted.ToString()), ItemValueType = ValueType.String, IsEditable = true, EditUiInfo = new UIRangeInfo()
+                            new DetailFormatted(){ID = "System Mode", GroupName = "System Settings",Name = "System Mode",  DisplayValueStr = (()=>VMLocator.DeviceListVM.SelectedDevice.System_ModeFormatted), ItemValueType = ValueType.String, IsEditable = true, EditUiInfo = new UIRangeInfo()
                             { DefaultNewValue= VMLocator.DeviceListVM.SelectedDevice.System_Mode, MinValRange = 0, MaxValRange = 3}},
-                            new DetailFormatted(){ID = "Fan Mode",GroupName = "System Settings",Name = "Fan Mode", DisplayValueStr = (()=>VMLocator.DeviceListVM.SelectedDevice.Fan_ModeFormatted.ToString()), ItemValueType = ValueType.String, IsEditable = true, EditUiInfo = new UIRangeInfo()
+                            new DetailFormatted(){ID = "Fan Mode",GroupName = "System Settings",Name = "Fan Mode", DisplayValueStr = (()=>VMLocator.DeviceListVM.SelectedDevice.Fan_ModeFormatted), ItemValueType = ValueType.String, IsEditable = true, EditUiInfo = new UIRangeInfo()
                             { DefaultNewValue= VMLocator.DeviceListVM.SelectedDevice.Fan_Mode, MinValRange = 0, MaxValRange = 2}, FormattedUpdateValue = (newValue)=> {
                                 VMLocator.DeviceListVM.SelectedDevice.Fan_Mode = newValue;
 
@@ -182,7 +182,7 @@ namespace ThermostatApp.ViewModels
             // Add humidity model only if Humidity Control (IsHRV = Humidity)
             if (VMLocator.DeviceListVM.SelectedDevice.IsHumidityModel())
             {
-                tempList.Add(new DetailFormatted() { ID = "Humidity", GroupName = "System Settings", Name = "Humidity", DisplayValueStr = (() => VMLocator.DeviceListVM.SelectedDevice.Humidity_SetpointFormatted.ToString()), DisplayValueStr2 = (() => VMLocator.DeviceListVM.SelectedDevice.HumidityFormatted.ToString()), ItemValueType = ValueType.String, IsEditable = true, EditUiInfo = new UIRangeInfo()
+                tempList.Add(new DetailFormatted() { ID = "Humidity", GroupName = "System Settings", Name = "Humidity", DisplayValueStr = (() => VMLocator.DeviceListVM.SelectedDevice.Humidity_SetpointFormatted), DisplayValueStr2 = (() => VMLocator.DeviceListVM.SelectedDevice.HumidityFormatted), ItemValueType = ValueType.String, IsEditable = true, EditUiInfo = new UIRangeInfo()
                     {
                         DefaultNewValue = VMLocator.DeviceListVM.SelectedDevice.Humidity_Setpoint,
                         MinValRange = 5,
@@ -199,7 +199,7 @@ namespace ThermostatApp.ViewModels
 
             tempList.AddRange(new DetailFormatted[] {new DetailFormatted(){ID = "Weekly Schedule", GroupName = "Schedule", Name = "Weekly Schedule",DisplayValueStr = (()=>""), IsEditable = true, ItemValueType = ValueType.String},
                             new DetailFormatted(){ID = "Vacation Dates",GroupName = "Schedule",Name = "Vacation Dates", DisplayValueStr = (()=>""), ItemValueType = ValueType.String, IsEditable = true},
-                            new DetailFormatted(){ID = "Run on Schedule",GroupName = "System Settings",Name = "Run on Schedule", DisplayValueStr = (()=>VMLocator.DeviceListVM.SelectedDevice.Schedule_ModeFormatted.ToString()), ItemValueType = ValueType.String, IsEditable = Device.Away_Mode == 0, EditUiInfo = new UISwitchInfo()
+                            new DetailFormatted(){ID = "Run on Schedule",GroupName = "System Settings",Name = "Run on Schedule", DisplayValueStr = (()=>VMLocator.DeviceListVM.SelectedDevice.Schedule_ModeFormatted), ItemValueType = ValueType.String, IsEditable = Device.Away_Mode == 0, EditUiInfo = new UISwitchInfo()
                             { DefaultNewValue = VMLocator.DeviceListVM.SelectedDevice.Schedule_Mode == (int)ScheduleModeType.AlwaysHold ? false : true}, FormattedUpdateValue = (newValue)=>
                             {
                                 if (newValue > 0)
@@ -214,7 +214,7 @@ namespace ThermostatApp.ViewModels
                                 return valueCalc.GetUpdateValue("Run on Schedule", newValue, 0);
 
                             }},
-                            new DetailFormatted(){ID = "Away",GroupName = "System Settings",Name = "Away", DisplayValueStr = (()=>VMLocator.DeviceListVM.SelectedDevice.Vacation_ModeFormatted.ToString()), ItemValueType = ValueType.String, IsEditable = true, EditUiInfo = new UISwitchInfo()
+                            new DetailFormatted(){ID = "Away",GroupName = "System Settings",Name = "Away", DisplayValueStr = (()=>VMLocator.DeviceListVM.SelectedDevice.Vacation_ModeFormatted), ItemValueType = ValueType.String, IsEditable = true, EditUiInfo = new UISwitchInfo()
                             { DefaultNewValue = VMLocator.DeviceListVM.SelectedDevice.Away_Mode > 0 ? true : false}, FormattedUpdateValue = (newValue)=>
                 {
                                 if (newValue > 0)
@@ -233,7 +233,7 @@ namespace ThermostatApp.ViewModels
                                 VMLocator.DeviceListVM.SelectedDevice.Away_Mode = newValue;
                     return valueCalc.GetUpdateValue("Away", newValue,VMLocator.DeviceListVM.SelectedDevice.Schedule_Mode);
                 }},
-                            new DetailFormatted(){ID = "Lock", GroupName = "Lock / Unlock",Name = "Lock", DisplayValueStr = (()=>VMLocator.DeviceListVM.SelectedDevice.Lock_ModeFormatted.ToString()), ItemValueType = ValueType.String, IsEditable = true, EditUiInfo = new UISwitchInfo()
+                            new DetailFormatted(){ID = "Lock", GroupName = "Lock / Unlock",Name = "Lock", DisplayValueStr = (()=>VMLocator.DeviceListVM.SelectedDevice.Lock_ModeFormatted), ItemValueType = ValueType.String, IsEditable = true, EditUiInfo = new UISwitchInfo()
                             { DefaultNewValue = VMLocator.DeviceListVM.SelectedDevice.Lock_Mode > 0 ? true : false}, FormattedUpdateValue = (newValue)=>
                 {
                     if (newValue > 0)
@@ -257,7 +257,7 @@ namespace ThermostatApp.ViewModels
                     ID = "Reset Alarm",
                     GroupName = "Alarm",
                     Name = VMLocator.DeviceListVM.SelectedDevice.Alarm_State > 0 ? "Reset Alarm" : "Alarm Status",
-                    DisplayValueStr = (() => VMLocator.DeviceListVM.SelectedDevice.Alarm_ModeFormatted.ToString()),
+                    DisplayValueStr = (() => VMLocator.DeviceListVM.SelectedDevice.Alarm_ModeFormatted),
                     ItemValueType = ValueType.String,
                     IsEditable= VMLocator.DeviceListVM.SelectedDevice.Alarm_State > 0,
                     EditUiInfo = new UISwitchInfo()
@@ -284,16 +284,16 @@ namespace ThermostatApp.ViewModels
             }
 
             tempList.AddRange(new DetailFormatted[] {
-                            new DetailFormatted(){ID = "Remote Sensor 1", GroupName = "Operation Status", Name = VMLocator.DeviceListVM.SelectedDevice.Is_DK_Model() ? "Remote Sensor" : "Remote Sensor 1",DisplayValueStr = (()=>VMLocator.DeviceListVM.SelectedDevice.RemoteSensor1TemperatureFormatted.ToString()), ItemValueType = ValueType.String},
+                            new DetailFormatted(){ID = "Remote Sensor 1", GroupName = "Operation Status", Name = VMLocator.DeviceListVM.SelectedDevice.Is_DK_Model() ? "Remote Sensor" : "Remote Sensor 1",DisplayValueStr = (()=>VMLocator.DeviceListVM.SelectedDevice.RemoteSensor1TemperatureFormatted), ItemValueType = ValueType.String},
             });
 
             // Add Remote sensor 2 only if apply
             if (!VMLocator.DeviceListVM.SelectedDevice.Is_DK_Model())
             {
-                tempList.Add(new DetailFormatted() { ID = "Remote Sensor 2", GroupName = "Operation Status", Name = "Remote Sensor 2", DisplayValueStr = (() => VMLocator.DeviceListVM.SelectedDevice.RemoteSensor2TemperatureFormatted.ToString()), ItemValueType = ValueType.String });
+                tempList.Add(new DetailFormatted() { ID = "Remote Sensor 2", GroupName = "Operation Status", Name = "Remote Sensor 2", DisplayValueStr = (() => VMLocator.DeviceListVM.SelectedDevice.RemoteSensor2TemperatureFormatted), ItemValueType = ValueType.String });
             }
 
-            tempList.AddRange(new DetailFormatted[] {     new DetailFormatted(){ID = "Filter Life", GroupName = "Operation Status",Name = "Filter Life", DisplayValueStr = (()=>VMLocator.DeviceListVM.SelectedDevice.FilterFormatted.ToString()), ItemValueType = ValueType.String},
+            tempList.AddRange(new DetailFormatted[] {     new DetailFormatted(){ID = "Filter Life", GroupName = "Operation Status",Name = "Filter Life", DisplayValueStr = (()=>VMLocator.DeviceListVM.SelectedDevice.FilterFormatted), ItemValueType = ValueType.String},
                     new DetailFormatted(){ID = "Thermostat last online", GroupName = "Operation Status", Name = "Thermostat last online",Ending = "",DisplayValueStr = (()=>{
                         int calcValue = 0;
                         if (LastOnlineHowLongAgo > 5256000) // more than 10 years ago
@@ -717,8 +717,7 @@ namespace ThermostatApp.ViewModels
                 settingToChange = "Run on Schedule";
             }
 
-            var newCurrentSelectedItem = FormattedDetails[0].FirstOrDefault(s => s.ID == settingToChange);
-            CurrentSeelectedDetail = newCurrentSelectedItem;
+            CurrentSeelectedDetail = FormattedDetails[0].FirstOrDefault(s => s.ID == settingToChange);
             ShouldDisplayDefaultNewValue = false;
             // Navigate to UI
             var changeDetailItemPage = new ChangeDetailItemWithTopBar()

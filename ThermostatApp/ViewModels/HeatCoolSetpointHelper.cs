@@ -162,8 +162,7 @@ namespace ThermostatApp.ViewModels
                 SelectedDevice.Cool_Setpoint,
                 SelectedDevice.Heat_Setpoint
             };
-            var success = await PostUpdate(values);
-            return success;
+            return await PostUpdate(values);
         }
 
         private async Task<bool> PostUpdate(object value)

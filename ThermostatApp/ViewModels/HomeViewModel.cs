@@ -138,17 +138,14 @@ namespace ThermostatApp.ViewModels
 			IsBusy = true;
 			var result = await PostData<DeviceDetail> ("", new KeyValueTriplet<string, string, string> ("thermostatGetDetail", VMLocator.DeviceListVM.SelectedDevice.UniqueKey, VMLocator.CurrentUser.Token), false, true, true, true, true, Constants.REQUEST_TIMEOUT);
 
-			var success = result.Success;
-			var deviceDetail = result; 
-
 			//reset this before checking to make it refresh
 			SelectedDevice = null;
 
-			if (success) {
+			if (result.Success) {
 				SelectedDevice = VMLocator.DeviceListVM.SelectedDevice;
 
-				DetailsData = deviceDetail.Detail;
-				VMLocator.DeviceListVM.SelectedDeviceDetailsData = deviceDetail.Detail;
+				DetailsData = result.Detail;
+				VMLocator.DeviceListVM.SelectedDeviceDetailsData = result.Detail;
 
 				RefreshInternalVarriables (SelectedDevice, DetailsData);
 
@@ -158,7 +155,7 @@ namespace ThermostatApp.ViewModels
 
 
 				HeatCoolHelper = new HeatCoolSetpointHelper (SelectedDevice, null);
-				HeatCoolHelper.DetailsData = deviceDetail.Detail;
+				HeatCoolHelper.DetailsData = result.Detail;
 
 				RaisePropertyChanged (m => SelectedDevice);
 				RefreshUI ();
@@ -216,12 +213,12 @@ namespace ThermostatApp.ViewModels
 			SelectedDevice.Minimum_Cool_Setpoint = DetailsData.CurrentState.MNH;
 			SelectedDevice.Deadband = DetailsData.CurrentState.DB;
 
-			SelectedDevice.Remote_Temperature_1 = (int)DetailsData.CurrentState.GEN14 * 256 + (int)DetailsData.CurrentState.GEN15;
-			SelectedDevice.Remote_Temperature_2 = (int)DetailsData.CurrentState.GEN16 * 256 + (int)DetailsData.CurrentState.GEN17;
+			SelectedDevice.Remote_Temperature_1 = DetailsData.CurrentState.GEN14 * 256 + DetailsData.CurrentState.GEN15;
+			SelectedDevice.Remote_Temperature_2 = DetailsData.CurrentState.GEN16 * 256 + DetailsData.CurrentState.GEN17;
 			SelectedDevice.Room_Humidity = DetailsData.CurrentState.RMH;
 
-			int Filter_Used = (int)DetailsData.CurrentState.F100H * 256 + (int)DetailsData.CurrentState.F1H;
-			int Filter_Limit = (int)DetailsData.CurrentState.FLT * 100;
+			int Filter_Used = DetailsData.CurrentState.F100H * 256 + DetailsData.CurrentState.F1H;
+			int Filter_Limit = DetailsData.CurrentState.FLT * 100;
 
 			SelectedDevice.Filter_Hours = Filter_Used;
 			if ((Filter_Limit == 0) || (Filter_Used >= Filter_Limit)) {
@@ -236,7 +233,7 @@ namespace ThermostatApp.ViewModels
 			SelectedDevice.Run_Time = DetailsData.CurrentState.GEN10 * 256 + DetailsData.CurrentState.GEN11;
 
 			SelectedDevice.Humidity_Model = DetailsData.CurrentState.MODEL5;
-			SelectedDevice.Oem_Model = (int)DetailsData.CurrentState.MODEL10;
+			SelectedDevice.Oem_Model = DetailsData.CurrentState.MODEL10;
 
 			// Update schedule info
 

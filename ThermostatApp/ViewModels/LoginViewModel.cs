@@ -89,7 +89,7 @@ namespace ThermostatApp.ViewModels
                     CrossSettings.Current.AddOrUpdateValue("USER_KEY", string.Empty);
                     SecureStorage.Remove("USER_PASSWORD");
                 }
-                var resetDevicetokenResponse = await PostData<UserData>("", new
+                await PostData<UserData>("", new
                 {
                     action="setDeviceToken",
                     token = VMLocator.CurrentUser.Token,
