@@ -24,8 +24,8 @@ namespace ThermostatApp.Controls
             declaringType: typeof(TransparentDatePicker),
             defaultValue: DateTime.Now,
             defaultBindingMode: BindingMode.TwoWay,
-            propertyChanged: OnCheckedPropertyChanged);
-        private static void OnCheckedPropertyChanged(BindableObject bindable, object oldvalue, object newvalue)
+            propertyChanged: OnDateValPropertyChanged);
+        private static void OnDateValPropertyChanged(BindableObject bindable, object oldvalue, object newvalue)
         {
             var dp = (TransparentDatePicker)bindable;
             if (newvalue != null)

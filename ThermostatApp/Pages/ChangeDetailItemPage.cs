@@ -313,33 +313,33 @@ namespace ThermostatApp.Pages
                 this.gridDetail2.Children.Add(newView);
             }
 
-            this.SetDescriptiontext();
+            this.SetDescriptionText();
         }
 
-        private void SetDescriptiontext()
+        private void SetDescriptionText()
         {
             var viewModel = this.BindingContext as DeviceDetailsViewModel;
             this.CurrentDetailItem = viewModel.CurrentSeelectedDetail;
 
-            string buttonText = string.Empty;
+            string descriptionText = string.Empty;
             switch (this.CurrentDetailItem.ID)
             {
                 case "Lock":
-                    buttonText = "Disable local control";
+                    descriptionText = "Disable local control";
                     break;
                 case "Reset Alarm":
-                    buttonText = "Reset alarm condition";
+                    descriptionText = "Reset alarm condition";
                     break;
                 case "Run on Schedule":
-                    buttonText = "Follow the 7-day schedule";
+                    descriptionText = "Follow the 7-day schedule";
                     break;
                 case "Away":
-                    buttonText = "Run vacation mode";
+                    descriptionText = "Run vacation mode";
                     break;
                 default:
                     return;
             }
-            lblDescription.Text = buttonText;
+            lblDescription.Text = descriptionText;
             this.HeaderTitle = this.CurrentDetailItem.ID;
         }
         #endregion

@@ -37,8 +37,8 @@ namespace ThermostatApp.Pages
 
 		public override void OnLeftTopButtonTapped()
 		{
-		    var page = (DeviceDetailsViewModel)this.BindingContext;
-		    page.CancelSystemModeChanges();
+		    var vm = (DeviceDetailsViewModel)this.BindingContext;
+		    vm.CancelSystemModeChanges();
             Navigation.PopAsync();
 		}
 
@@ -50,26 +50,26 @@ namespace ThermostatApp.Pages
 
 	    void btnHeatIncrease_Click(object sender, EventArgs e)
 	    {
-            var page = (DeviceDetailsViewModel)this.BindingContext;
-            page.ChangeHeat(true);
+            var vm = (DeviceDetailsViewModel)this.BindingContext;
+            vm.ChangeHeat(true);
 	    }
 
         void btnHeatDeacresed_Click(object sender, EventArgs e)
         {
-            var page = (DeviceDetailsViewModel)this.BindingContext;
-            page.ChangeHeat(false);
+            var vm = (DeviceDetailsViewModel)this.BindingContext;
+            vm.ChangeHeat(false);
         }
 
         void btnCoolIncrease_Click(object sender, EventArgs e)
         {
-            var page = (DeviceDetailsViewModel)this.BindingContext;
-            page.ChangeCool(true);
+            var vm = (DeviceDetailsViewModel)this.BindingContext;
+            vm.ChangeCool(true);
         }
 
         void btnCoolDeacresed_Click(object sender, EventArgs e)
         {
-            var page = (DeviceDetailsViewModel)this.BindingContext;
-            page.ChangeCool(false);
+            var vm = (DeviceDetailsViewModel)this.BindingContext;
+            vm.ChangeCool(false);
         }
 	}
 }

@@ -99,10 +99,10 @@ namespace ThermostatApp.Pages
 			foreach (var item in tempRange)
 				temperaturePicker.Items.Add(item.ToString());
 
-			var temper = Enumerable.Range(1, 48);
+			var hours = Enumerable.Range(1, 48);
 
 			timePicker.Items.Add("Disabled");
-			foreach (var item in temper)
+			foreach (var item in hours)
 				timePicker.Items.Add(item.ToString());
 
 			enabledDisabledPicker.Items.Add("Disabled");

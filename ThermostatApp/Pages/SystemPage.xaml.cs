@@ -14,9 +14,9 @@ namespace ThermostatApp.Pages
 		}
 		void lv_ItemTapped(object sender, ItemTappedEventArgs e)
 		{
-			var lv = lvSystem.SelectedItem as SettingItemModel;
+			var item = lvSystem.SelectedItem as SettingItemModel;
 			lvSystem.SelectedItem = null;
-			VMLocator.DeviceListVM.SystemItemCommand.Execute(lv.ID);
+			VMLocator.DeviceListVM.SystemItemCommand.Execute(item.ID);
 		}
 	}
 }

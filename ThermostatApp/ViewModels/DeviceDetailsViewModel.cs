@@ -130,17 +130,17 @@ namespace ThermostatApp.ViewModels
             FormattedDetails = GroupDetailsData();
             this.RaisePropertyChanged(v => FormattedDetails);
 
-            LastOnlineHowLongAgo = GetIsDetailsUpToDate(DetailsData.LastOnlineFormatted, DetailsData.ServerTime);
+            LastOnlineHowLongAgo = GetMinutesSinceOnline(DetailsData.LastOnlineFormatted, DetailsData.ServerTime);
             IsDetailsUpToDate = (LastOnlineHowLongAgo < 2);
         }
 
         /// <summary>
-        /// Check if the returned details is updated or not.
+        /// How many minutes before the server time the thermostat was last online.
         /// </summary>
         /// <param name="onlineDate"></param>
         /// <param name="serverTime"></param>
         /// <returns></returns>
-        public static double GetIsDetailsUpToDate(DateTime onlineDate, DateTime serverTime)
+        public static double GetMinutesSinceOnline(DateTime onlineDate, DateTime serverTime)
         {
             TimeSpan maxCalc = TimeSpan.FromMinutes(5256000); // 10 years. If online date is not set. Return maxCalc.
             if (onlineDate != DateTime.MinValue)
@@ -611,10 +611,10 @@ namespace ThermostatApp.ViewModels
             string fanMode = deviceItem.Fan_ModeFormatted;
 
             // There was 3rd parameter (null oclock) when human sensor is triggered.
-            int listIisplayFormatIndex = fanMode.IndexOf(' ');
-            if (listIisplayFormatIndex > 0)
+            int spaceIndex = fanMode.IndexOf(' ');
+            if (spaceIndex > 0)
             {
-                fanMode = fanMode.Substring(0, listIisplayFormatIndex);
+                fanMode = fanMode.Substring(0, spaceIndex);
             }
 
             // Set default selected
@@ -639,9 +639,9 @@ namespace ThermostatApp.ViewModels
 
         public void SelectFanMode(ModeItem selectedItem)
         {
-            foreach (var unSelectItemInSystemList in FanList)
+            foreach (var unSelectItemInFanList in FanList)
             {
-                unSelectItemInSystemList.IsSelected = false;
+                unSelectItemInFanList.IsSelected = false;
             }
 
             // select only one

@@ -28,7 +28,7 @@ namespace ThermostatApp.ViewModels
             int heatSetpoint = SelectedDevice.Heat_Setpoint;
             int coolSetpoint = SelectedDevice.Cool_Setpoint;
             int deadBand = SelectedDevice.Deadband;
-            bool SchedOffAndDeadband = SelectedDevice.System_Mode == (int)ThermostatMode.AUTO; //Schedule Off and Deadband
+            bool isAutoMode = SelectedDevice.System_Mode == (int)ThermostatMode.AUTO;
             if (increase)
             {
                 int maxHeatSetpoint = SelectedDevice.Maximum_Heat_Setpoint;
@@ -37,7 +37,7 @@ namespace ThermostatApp.ViewModels
                 {
                     if (heatSetpoint < maxHeatSetpoint)
                     {
-                        if (SchedOffAndDeadband)
+                        if (isAutoMode)
                         {
                             if (heatSetpoint < coolSetpoint - deadBand)
                             {
@@ -79,7 +79,7 @@ namespace ThermostatApp.ViewModels
                 {
                     if (coolSetpoint > minCoolSetpoint)
                     {
-                        if (SchedOffAndDeadband)
+                        if (isAutoMode)
                         {
                             if (coolSetpoint > heatSetpoint + deadBand)
                             {
@@ -137,7 +137,7 @@ namespace ThermostatApp.ViewModels
 
         public async Task<bool> UpdateSetpoints(bool alertOldData = true)
         {
-            if (alertOldData && DeviceDetailsViewModel.GetIsDetailsUpToDate(DetailsData.LastOnlineFormatted, DetailsData.ServerTime) >= 2)
+            if (alertOldData && DeviceDetailsViewModel.GetMinutesSinceOnline(DetailsData.LastOnlineFormatted, DetailsData.ServerTime) >= 2)
             {
                 var asnwer = await Page.DisplayAlert("Confirm Action", "Cannot apply your change. Device has been offline.", "Yes", "No");
                 if (!asnwer)

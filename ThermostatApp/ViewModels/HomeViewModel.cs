@@ -161,8 +161,8 @@ namespace ThermostatApp.ViewModels
 				RefreshUI ();
 				IsBusy = false;
 
-				var isDetailUpToDate = DeviceDetailsViewModel.GetIsDetailsUpToDate (DetailsData.LastOnlineFormatted, DetailsData.ServerTime);
-				if (isDetailUpToDate >= 2) {
+				var minutesSinceOnline = DeviceDetailsViewModel.GetMinutesSinceOnline (DetailsData.LastOnlineFormatted, DetailsData.ServerTime);
+				if (minutesSinceOnline >= 2) {
 					if (Device.OS == TargetPlatform.iOS) {
 						await Task.Delay (300);
 					}
@@ -485,9 +485,9 @@ namespace ThermostatApp.ViewModels
 		}
 
 		private void HideNavButtons(){
-			var CurrentPageTypeElement = (Pages.BasePage)Page;
-			CurrentPageTypeElement.TopLeftLayout.IsVisible = !IsSetpointChanging;
-			CurrentPageTypeElement.TopRightLayout.IsVisible = !IsSetpointChanging;
+			var basePage = (Pages.BasePage)Page;
+			basePage.TopLeftLayout.IsVisible = !IsSetpointChanging;
+			basePage.TopRightLayout.IsVisible = !IsSetpointChanging;
 
 			RaisePropertyChanged (v => Link1Visibility);
 			RaisePropertyChanged (v => Link2Visibility);

@@ -15,10 +15,10 @@ namespace ThermostatApp.ViewModels
     {
         public LoginViewModel()
         {
-            var listJson = CrossSettings.Current.GetValueOrDefault("USER_KEY", string.Empty);
-            if (!string.IsNullOrEmpty(listJson))
+            var userJson = CrossSettings.Current.GetValueOrDefault("USER_KEY", string.Empty);
+            if (!string.IsNullOrEmpty(userJson))
             {
-                var userData = JsonConvert.DeserializeObject<UserData>(listJson);
+                var userData = JsonConvert.DeserializeObject<UserData>(userJson);
                 UserName = userData.UserName;
                 Password = SecureStorage.GetAsync("USER_PASSWORD").Result;
                 IsRemember = true;

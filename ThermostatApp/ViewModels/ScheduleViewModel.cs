@@ -282,7 +282,7 @@ namespace ThermostatApp.ViewModels
 		public async void PostScheduleData(string uniqueKey="", bool bExitPage = true)
 		{
 			var device = VMLocator.DeviceListVM.SelectedDevice;
-			var int2DArray = new int[]{
+			var scheduleValues = new int[]{
 				device.ScheduleList[0].Wake_Hour,
 				device.ScheduleList[0].Wake_Minute,
 				device.ScheduleList[0].Wake_Cool_Setpoint,
@@ -398,7 +398,7 @@ namespace ThermostatApp.ViewModels
 			};
 			if (uniqueKey.Length == 0)
 				uniqueKey = VMLocator.DeviceListVM.SelectedDevice.UniqueKey;
-			var response = await PostData<ResponseBase>("", new { method = "thermostatSetSchedule", uniqueKey = uniqueKey, licenseKey = VMLocator.CurrentUser.Token, schedule= int2DArray});
+			var response = await PostData<ResponseBase>("", new { method = "thermostatSetSchedule", uniqueKey = uniqueKey, licenseKey = VMLocator.CurrentUser.Token, schedule= scheduleValues});
 
 			if (response.Success & bExitPage) {
 				VMLocator.DeviceListVM.RaisePropertyChanged (v => v.DeviceList);

@@ -122,7 +122,7 @@ namespace ThermostatApp.ViewModels
             if (response.Success)
             {
                 //try to connect to WiFi
-                var response1 = await PostData<ResponseBase>(
+                var profileResponse = await PostData<ResponseBase>(
                     "",
                     new
                     {
@@ -138,7 +138,7 @@ namespace ThermostatApp.ViewModels
                     false);
 
 
-                if (response1.Success)
+                if (profileResponse.Success)
                 {
                     WaitText = "Success";
                     WaitTextColor = Color.FromHex("#FF41AD49");
@@ -148,7 +148,7 @@ namespace ThermostatApp.ViewModels
                 }
                 else
                 {
-                    WaitText = response1.Message;
+                    WaitText = profileResponse.Message;
                     WaitTextColor = Color.Red;
                 }
             }

@@ -256,7 +256,7 @@ namespace ThermostatServer
                                 ["ID"] = x.ID, ["Name"] = x.Name, ["Description"] = x.Description, ["ZipCode"] = x.ZipCode, ["unique_key"] = x.Key,
                                 ["model_name"] = Model(x), ["Owned"] = x.Owner == u.UserName ? 1 : 0, ["Online"] = x.OfflineSince == null ? 1 : 0
                             };
-                            var state = Now(x);
+                            var state = CurrentState(x);
                             foreach (var f in extra.Where(state.ContainsKey))
                                 o[f] = state[f].ToString();
                             return o;
@@ -289,7 +289,7 @@ namespace ThermostatServer
                         {
                             ["ID"] = t.ID, ["Name"] = t.Name, ["Description"] = t.Description, ["ZipCode"] = t.ZipCode, ["unique_key"] = t.Key,
                             ["model_id"] = Model(t), ["user_id"] = t.Owner, ["last_online"] = Time(t.OfflineSince ?? now),
-                            ["last_update"] = Time(t.Updated), ["server_time"] = Time(now), ["CurrentState"] = JObject.FromObject(Now(t))
+                            ["last_update"] = Time(t.Updated), ["server_time"] = Time(now), ["CurrentState"] = JObject.FromObject(CurrentState(t))
                         }
                     });
                 case "thermostatSetModeData":
@@ -391,7 +391,7 @@ namespace ThermostatServer
         /// The state with GEN0 set to the schedule period in force now (day*4+period, Monday first): the one whose start
         /// lies least far back in the week.
         /// </summary>
-        static Dictionary<string, int> Now(Thermostat t)
+        static Dictionary<string, int> CurrentState(Thermostat t)
         {
             var now = DateTime.Now;
             int minute = ((int)now.DayOfWeek + 6) % 7 * 1440 + now.Hour * 60 + now.Minute;

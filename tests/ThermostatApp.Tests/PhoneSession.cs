@@ -73,18 +73,18 @@ namespace ThermostatApp.Tests
         }
 
         /// <summary>The number of the first numbered line that holds the text.</summary>
-        public int N(string text)
+        public int NumberOf(string text)
         {
             var line = Screen.Split('\n').FirstOrDefault(l => l.TrimStart().StartsWith("[") && l.Contains(text));
             Assert.True(line != null, "no numbered line with \"" + text + "\" on the screen:\n" + Screen);
             return int.Parse(Regex.Match(line, @"\[(\d+)\]").Groups[1].Value);
         }
 
-        public string Tap(string text) => Do("tap " + N(text));
+        public string Tap(string text) => Do("tap " + NumberOf(text));
 
-        public string Type(string text, string value) => Do($"type {N(text)} {value}");
+        public string Type(string text, string value) => Do($"type {NumberOf(text)} {value}");
 
-        public string Set(string text, string value) => Do($"set {N(text)} {value}");
+        public string Set(string text, string value) => Do($"set {NumberOf(text)} {value}");
 
         /// <summary>Calls the cloud as the app would; for making accounts and thermostats a test starts from.</summary>
         public JObject Call(object request) =>

@@ -179,7 +179,7 @@ namespace ThermostatApp.Tests
         [Fact]
         public void AddFormMarksInvalidFieldsAndRouterListReadsJsonAndScanXml()
         {
-            var json = Constants.ADD_DEVICE_CONNECT_ITEMS_RESOURCE;
+            var itemsUrl = Constants.ADD_DEVICE_CONNECT_ITEMS_RESOURCE;
             try
             {
                 using (var s = new PhoneSession())
@@ -218,7 +218,7 @@ namespace ThermostatApp.Tests
             }
             finally
             {
-                Constants.ADD_DEVICE_CONNECT_ITEMS_RESOURCE = json;
+                Constants.ADD_DEVICE_CONNECT_ITEMS_RESOURCE = itemsUrl;
             }
         }
     }

@@ -40,9 +40,9 @@ namespace Galberio.Forms.Controls
     {
         public bool IsChecked { get; private set; }
 
-        public CheckedChangedEventArgs(bool chkd)
+        public CheckedChangedEventArgs(bool isChecked)
         {
-            IsChecked = chkd;
+            IsChecked = isChecked;
         }
     }
 }
