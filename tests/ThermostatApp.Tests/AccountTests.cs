@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ThermostatApp.Tests
 {
-    /// <summary>Sign in, sign up, forgot user name, reset password, agreements, account profile and About (J2-J6, J24, J25).</summary>
+    /// <summary>Sign in, sign up, forgot user name, reset password, agreements, account profile and About.</summary>
     public class AccountTests
     {
         const string Fill = "Please complete all the fields in red to continue.";

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ThermostatApp.Tests
 {
-    /// <summary>The thermostat's home screen, its setpoints, system and fan mode, and the details list (J8-J13).</summary>
+    /// <summary>The thermostat's home screen, its setpoints, system and fan mode, and the details list.</summary>
     public class HomeAndDetailsTests
     {
         /// <summary>A session signed in as alice with the thermostat KEY1 in the given state, on its home screen.</summary>

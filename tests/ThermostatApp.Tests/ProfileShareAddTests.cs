@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ThermostatApp.Tests
 {
-    /// <summary>The thermostat's profile, sharing, removal and apply-to-all (J16, J17, J19, J20); adding a thermostat and connecting it to the router (J21, J22).</summary>
+    /// <summary>The thermostat's profile, sharing, removal and apply-to-all; adding a thermostat and connecting it to the router.</summary>
     public class ProfileShareAddTests
     {
         static readonly string[] ScheduleFields =

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ThermostatApp.Tests
 {
-    /// <summary>Weekly schedule (J14), vacation dates (J15) and set alerts (J18), and the rules they rest on.</summary>
+    /// <summary>Weekly schedule, vacation dates and set alerts, and the rules they rest on.</summary>
     public class ScheduleVacationAlertTests
     {
         static readonly string[] Days = { "M", "T", "W", "TH", "F", "SA", "SU" };

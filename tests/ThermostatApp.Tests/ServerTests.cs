@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ThermostatApp.Tests
 {
-    /// <summary>The rules of the server stand-in that the jobs rest on.</summary>
+    /// <summary>The rules of the server stand-in that the app's requests rest on.</summary>
     public class ServerTests : IDisposable
     {
         readonly CloudServer server = new CloudServer();
