@@ -20,7 +20,7 @@ namespace ThermostatApp.ViewModels
                 {
                     return string.Empty;
                 }
-                if(AlertItemType == (int)ViewModels.AlertItemType.Group)
+                if(AlertItemType == ViewModels.AlertItemType.Group)
                 {
                     return "";
                 }
